@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class SM_destroyThisTimed : MonoBehaviour
+{
+    public float destroyTime = 5;
+    
+    public virtual void Start()
+    {
+    }
+    
+    public virtual void Update()
+    {
+    }
+}

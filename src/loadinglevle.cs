@@ -1,0 +1,63 @@
+using UnityEngine;
+/// <summary>
+/// Loading overlay that shows a texture while scene 1 loads.
+/// </summary>
+[System.Serializable]
+public class loadinglevle : MonoBehaviour
+{
+    public loadinglevle instance;
+    public Texture2D texture;
+    
+    public virtual void Start()
+    {
+    }
+    
+    public virtual void Update()
+    {
+    }
+    
+    public virtual void FixedUpdate()
+    {
+    }
+    
+    public virtual void Awake()
+    {
+        // instance is an instance field, not a static one, so this test only sees a value set on
+        // this same component.
+        if ((bool)instance)
+        {
+            Destroy(gameObject);
+        }
+        else
+        {
+            instance = this;
+            ((GUITexture)gameObject.AddComponent(typeof(GUITexture))).enabled = false;
+            guiTexture.texture = texture;
+            // GUITexture positions are in viewport units, so this puts the overlay near the
+            // bottom-left.
+            transform.position = new Vector3(0.2f, 0.06f, 0);
+            // Keeps the overlay alive across scene loads.
+            DontDestroyOnLoad(this);
+        }
+    }
+    
+    public virtual void Load()
+    {
+        if ((bool)NoInstance())
+        {
+            instance.guiTexture.enabled = true;
+            Application.LoadLevel(1);
+            instance.GetComponent<GUITexture>().enabled = false;
+        }
+    }
+    
+    public virtual loadinglevle NoInstance()
+    {
+        // If the log fires, the null return makes Load do nothing.
+        if (!((bool)instance))
+        {
+            Debug.LogError("Loading Screen is not existing in scene.");
+        }
+        return instance;
+    }
+}
