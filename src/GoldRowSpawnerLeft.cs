@@ -64,11 +64,11 @@ public class GoldRowSpawnerLeft : UnityEngine.MonoBehaviour
             
             
             randomdistances[num] = dummyarray[pick];
-            // All values here are negative, so the zero sorts last and Shift drops the smallest
-            // value, not the pick; the pick's slot stays as 0 and may be drawn again.
+            // All values here are negative, so the zero written over the pick sorts last and Pop
+            // drops it.
             dummyarray[pick] = 0;
             dummyarray.Sort();
-            dummyarray.Shift();
+            dummyarray.Pop();
         }
     }
     public virtual void Main()

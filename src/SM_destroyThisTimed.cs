@@ -7,6 +7,7 @@ public class SM_destroyThisTimed : MonoBehaviour
     
     public virtual void Start()
     {
+        Destroy(gameObject, destroyTime);
     }
     
     public virtual void Update()

@@ -5,7 +5,7 @@ using UnityEngine;
 [System.Serializable]
 public class loadinglevle : MonoBehaviour
 {
-    public loadinglevle instance;
+    public static loadinglevle instance;
     public Texture2D texture;
     
     public virtual void Start()
@@ -22,8 +22,7 @@ public class loadinglevle : MonoBehaviour
     
     public virtual void Awake()
     {
-        // instance is an instance field, not a static one, so this test only sees a value set on
-        // this same component.
+        // instance is shared by every overlay, so a second one finds the first and removes itself.
         if ((bool)instance)
         {
             Destroy(gameObject);
