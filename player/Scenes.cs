@@ -97,7 +97,6 @@ public static class Scenes
     {
         var startp = At("startp", 1600, 0, 33.36f);
         var bike = Add<bikecontrol>(Body("bikemen", 1650, 33.36f, 0.5f, false));
-        bike.speed = 40;
         Add<loopgame>(At("loopmarker", -1500, 0, 35)).startp = startp;
         Add<camera>(At("camera", 1660, 2.6f, 33.36f));
         var traffic = Add<carmotion>(new GameObject("traffic"));

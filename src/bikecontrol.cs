@@ -16,9 +16,7 @@ public class bikecontrol : MonoBehaviour {
 	
 	public int playerscore;
 	
-	public float speed = 30;
-	
-	public float sidespeed = 8;
+	public float speed = 40;
 	
 	// Update is called once per frame
 	public virtual void Update () {
@@ -29,9 +27,9 @@ public class bikecontrol : MonoBehaviour {
 			
 			Vector3 position = transform.position;
 			if(Input.GetKey(KeyCode.LeftArrow))
-				position.z = Mathf.MoveTowards(position.z, 30, sidespeed*Time.deltaTime);
+				position.z = Mathf.MoveTowards(position.z, 30, 8*Time.deltaTime);
 			if(Input.GetKey(KeyCode.RightArrow))
-				position.z = Mathf.MoveTowards(position.z, 39.98f, sidespeed*Time.deltaTime);
+				position.z = Mathf.MoveTowards(position.z, 39.98f, 8*Time.deltaTime);
 			transform.position = position;
 		}
 	}
