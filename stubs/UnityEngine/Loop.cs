@@ -98,10 +98,8 @@ namespace UnityEngine
             }
             Each(live, "FixedUpdate");
             Each(live, "Update");
-            foreach (var c in coroutines.ToArray())
-                if (c.done || !c.owner) coroutines.Remove(c);
-                else if (c.Ready) c.Step();
-            coroutines.RemoveAll(c => c.done);
+            foreach (var c in coroutines.ToArray()) if (c.owner && c.Ready) c.Step();
+            coroutines.RemoveAll(c => c.done || !c.owner);
             Each(live, "LateUpdate");
             foreach (var d in destroyAt.Where(d => d.at <= Time.time).ToArray())
             {
@@ -331,8 +329,10 @@ namespace UnityEngine
         public static string GetString(string key) { return values.TryGetValue(key, out var v) ? v : ""; }
         public static void SetInt(string key, int value) { SetString(key, value.ToString()); }
 
+        // The file is written only when a value changes (the game over sets its table every frame).
         public static void SetString(string key, string value)
         {
+            if (values.TryGetValue(key, out var old) && old == value) return;
             values[key] = value;
             Save();
         }
