@@ -26,7 +26,7 @@ public class MenuTests : SceneTest
         Assert.Equal(-24, Script<mainmenu>("menu").hight);
         Frames(45);
         Assert.Equal(15, Script<mainmenu>("menu").hight);
-        Assert.Contains(Host.drawn, d => d.what.StartsWith("\"Desert Racer\"") && d.rect.y == 15);
+        Assert.Contains(Host.drawn, d => d.kind == "label" && d.what.EndsWith("\" style") && d.rect.y == 15);
     }
 
     [Fact]
