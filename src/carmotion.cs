@@ -40,12 +40,17 @@ public class carmotion : UnityEngine.MonoBehaviour
     public lanechagning[] LaneChangingScripts;
     public virtual void Start()
     {
-        // Only bikeselected 1 sets player and bikescript; any other value leaves bikescript null
-        // and FixedUpdate throws.
+        // Only bikeselected 1 and 2 set player and bikescript; any other value leaves bikescript
+        // null and FixedUpdate throws.
         if (bikeselected == 1)
         {
             player = UnityEngine.GameObject.Find("bikemen");
             bikescript = (bikecontrol)UnityEngine.GameObject.Find("bikemen").GetComponent(typeof(bikecontrol));
+        }
+        else if (bikeselected == 2)
+        {
+            player = UnityEngine.GameObject.Find("Bike22");
+            bikescript = (bikecontrol)UnityEngine.GameObject.Find("Bike22").GetComponent(typeof(bikecontrol));
         }
     }
     public virtual void FixedUpdate()

@@ -100,9 +100,9 @@ public class goldcoins : MonoBehaviour {
         GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
 		
 		// Drawn in the 320x480 reference space. HeightOffset grows during the fade, so y = 480 -
-		// HeightOffset - 300 falls from -120 upward off screen.
+		// HeightOffset starts at 180 and moves up.
 		if(hit == 1)
-		GUI.Label(new Rect(originalWidth/2-100, originalHeight-HeightOffset-300, 100, 20), "+10" , style);
+		GUI.Label(new Rect(originalWidth/2-100, originalHeight-HeightOffset, 100, 20), "+10" , style);
         
         // Set the matrix back to the original in case there are
         // any other GUI controls being used

@@ -99,10 +99,10 @@ public class goldcoins2 : MonoBehaviour {
         // knows how to resize all of the GUI
         GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
 		
-		// Label y is 480 - HeightOffset - 300 in reference units, and it shifts as HeightOffset
+		// Label y is 480 - HeightOffset in reference units, and it shifts as HeightOffset
 		// grows.
 		if(hit == 1)
-		GUI.Label(new Rect(originalWidth/2-100, originalHeight-HeightOffset-300, 100, 20), "+20" , style);
+		GUI.Label(new Rect(originalWidth/2-100, originalHeight-HeightOffset, 100, 20), "+20" , style);
         
         // Set the matrix back to the original in case there are
         // any other GUI controls being used

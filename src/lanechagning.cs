@@ -21,6 +21,7 @@ public class lanechagning : MonoBehaviour {
 	public float ZPosition;
 	public int WaypointIndex;
 	private Vector3 scale;
+	private bool fading;
 	public float originalWidth = 320;  // define here the original resolution
 	public float originalHeight = 480; // you used to create the GUI contents 
 	public carmotion targetscpt;
@@ -115,28 +116,38 @@ public class lanechagning : MonoBehaviour {
 			if(hit==1)
 			{
 				// LabelOffset grows by one each fade frame, so the label drifts up as it fades.
-				GUI.Label(new Rect(originalWidth-130,originalHeight-400-LabelOffset,50,50),"+10", style);
-				// OnGUI can run several times a frame while hit is 1, so this starts one more
-				// coroutine on each pass until a fade ends and resets hit.
-				StartCoroutine(fadeaftertime(0.1f));
+				GUI.Label(new Rect(originalWidth-130,originalHeight-LabelOffset,50,50),"+10", style);
+				// OnGUI can run several times a frame while hit is 1, so only the first pass starts
+				// the fade.
+				if(!fading)
+				{
+					fading=true;
+					StartCoroutine(fadeaftertime(0.1f));
+				}
 			}
 			GUI.matrix= svMat;
 		}
 	IEnumerator fadeaftertime(float time)
 	{	
 		
+		int offset=LabelOffset;
 			yield return new  WaitForSeconds(time);
 
 				yield return StartCoroutine(fade());
 
 		hit=0;
 
+		// The next hit's label starts opaque at the first height.
+		Color temp = style.normal.textColor;
+		temp.a = 1;
+		style.normal.textColor = temp;
+		LabelOffset=offset;
+		fading=false;
 	}
 	IEnumerator fade()
 	{
 
-		// Alpha drops by 0.01 a frame, so a fade from 1 takes about 100 frames; alpha is only set
-		// back to 1 in Start, so later fades end at once.
+		// Alpha drops by 0.01 a frame, so a fade from 1 takes about 100 frames.
 		while (style.normal.textColor.a > 0) {
 			float a= style.normal.textColor.a - .01f;
 			Color temp = style.normal.textColor;

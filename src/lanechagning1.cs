@@ -19,6 +19,7 @@ public class lanechagning1 : MonoBehaviour {
 	public float ZPosition;
 	public int WaypointIndex;
 	private Vector3 scale;
+	private bool fading;
 	public float originalWidth = 320;  // define here the original resolution
 	public float originalHeight = 480; // you used to create the GUI contents 
 	
@@ -94,31 +95,41 @@ public class lanechagning1 : MonoBehaviour {
 
 		if(hit==1)
 	{
-			// Drawn in the 320x480 layout scaled to the screen; the top edge is 480-150-350, so it
-			// starts above the view and LabelOffset moves it further up as it fades.
-			GUI.Label(new Rect(originalWidth-130,originalHeight-LabelOffset-350,50,20),"+10", style);
-			// Each OnGUI pass with hit at 1 starts another coroutine, so many run at once until
-			// one fade ends and resets hit.
-			StartCoroutine(fadeaftertime(0.1f));
+			// Drawn in the 320x480 layout scaled to the screen; the top edge starts at 480-150 and
+			// LabelOffset moves it up as it fades.
+			GUI.Label(new Rect(originalWidth-130,originalHeight-LabelOffset,50,20),"+10", style);
+			// OnGUI runs several times a frame while hit is 1, so only the first pass starts the
+			// fade.
+			if(!fading)
+			{
+				fading=true;
+				StartCoroutine(fadeaftertime(0.1f));
+			}
 	}
 		GUI.matrix= svMat;
 	}
 	
 	IEnumerator fadeaftertime(float time)
 	{	
+		int offset=LabelOffset;
 		yield return new  WaitForSeconds(time);
 
 			yield return StartCoroutine(fade());
 
 		hit=0;
 		
+		// The next hit's label starts opaque at the first height.
+		Color temp = style.normal.textColor;
+		temp.a = 1;
+		style.normal.textColor = temp;
+		LabelOffset=offset;
+		fading=false;
 	}
 
 	IEnumerator fade()
 	{
 	 
-		// Takes about 100 frames from full alpha; alpha is reset only in Start, so a second fade
-		// finishes at once.
+		// Takes about 100 frames from full alpha.
 		while (style.normal.textColor.a > 0) {
 			float a= style.normal.textColor.a - .01f;
 			Color temp = style.normal.textColor;

@@ -33,6 +33,7 @@ public class lanechagning2 : MonoBehaviour {
 	public int LabelOffset = 150;
 	public new object left;
 	public bikecontrol targetscript2;
+	private bool fading;
 	void Start () {
 		int a = 1;
 		Color temp = style.normal.textColor;  
@@ -179,7 +180,13 @@ public class lanechagning2 : MonoBehaviour {
 			// Drawn in raw screen pixels without a GUI scale matrix, so it sits 100 pixels from
 			// the right and rises as LabelOffset grows.
 			GUI.Label(new Rect(Screen.width-100, Screen.height-LabelOffset,50,20),"+10", style);
-			StartCoroutine(fadeaftertime(0.1f));
+			// OnGUI runs several times a frame while hit is 1, so only the first pass starts the
+			// fade.
+			if(!fading)
+			{
+				fading=true;
+				StartCoroutine(fadeaftertime(0.1f));
+			}
 		}
 	}
 	/// <summary>
@@ -198,10 +205,17 @@ public class lanechagning2 : MonoBehaviour {
 	IEnumerator fadeaftertime(float time)
 	{	
 		
+		int offset=LabelOffset;
 		yield return new  WaitForSeconds(time);
 		
 		yield return StartCoroutine(fade());
 		hit=0;
+		// The next hit's label starts opaque at the first height.
+		Color temp = style.normal.textColor;
+		temp.a = 1;
+		style.normal.textColor = temp;
+		LabelOffset=offset;
+		fading=false;
 
 
 

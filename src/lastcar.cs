@@ -33,6 +33,7 @@ public class lastcar : MonoBehaviour
     public float originalWidth = 320f;
     public float originalHeight = 480f;
     private Vector3 scale;
+    private bool fading;
     
     public virtual void Start()
     {
@@ -92,20 +93,33 @@ public class lastcar : MonoBehaviour
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
         if (hit == 1)
         {
-            // With the starting offset of 150, the label sits at x 190 and y -20; raising
+            // With the starting offset of 150, the label sits at x 190 and y 330; raising
             // popupOffsetY moves it up.
-            GUI.Label(new Rect(originalWidth - 130, ((originalHeight - popupOffsetY) - 350), 50, 20), "+10", style);
-            StartCoroutine_Auto(fadeaftertime(0.1f));
+            GUI.Label(new Rect(originalWidth - 130, (originalHeight - popupOffsetY), 50, 20), "+10", style);
+            // OnGUI runs several times a frame while hit is 1, so only the first pass starts the
+            // fade.
+            if (!fading)
+            {
+                fading = true;
+                StartCoroutine_Auto(fadeaftertime(0.1f));
+            }
         }
         GUI.matrix = a;
     }
     
     public virtual IEnumerator fadeaftertime(float time)
     {
-        // hit is cleared before the first yield, so each hit starts only one fade coroutine.
-        hit = 0;
+        // hit stays set until the fade ends, so every GUI pass meanwhile draws the label.
+        int offset = popupOffsetY;
         yield return new WaitForSeconds(time);
         yield return StartCoroutine_Auto(FadeOutLabel());
+        hit = 0;
+        // The next hit's label starts opaque at the first height.
+        Color b = style.normal.textColor;
+        b.a = 1;
+        style.normal.textColor = b;
+        popupOffsetY = offset;
+        fading = false;
     }
     
     public virtual IEnumerator FadeOutLabel()

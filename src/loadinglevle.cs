@@ -14,6 +14,11 @@ public class loadinglevle : MonoBehaviour
     
     public virtual void Update()
     {
+        // The overlay stays up until the level that Load asked for has loaded.
+        if (!Application.isLoadingLevel)
+        {
+            instance.GetComponent<GUITexture>().enabled = false;
+        }
     }
     
     public virtual void FixedUpdate()
@@ -46,7 +51,6 @@ public class loadinglevle : MonoBehaviour
         {
             instance.guiTexture.enabled = true;
             Application.LoadLevel(1);
-            instance.GetComponent<GUITexture>().enabled = false;
         }
     }
     

@@ -38,6 +38,8 @@ public class masterjeeptest : MonoBehaviour
     
     public virtual void Start()
     {
+        // Fix launches its first car at once, before any Update has set posi.
+        posi = transform.position;
         StartCoroutine_Auto(Fix());
     }
     
@@ -57,17 +59,16 @@ public class masterjeeptest : MonoBehaviour
         // Nine tries 0.1 s apart, so only zs2[0] to zs2[8] are ever read.
         while (i < 9)
         {
-            // The integer Random.Range excludes its max, so this is always 0 and dummycar[0] is
-            // always chosen.
-            int check = UnityEngine.Random.Range(0, 1);
+            // The integer Random.Range excludes its max, so any index of dummycar can be chosen.
+            int check = UnityEngine.Random.Range(0, dummycar.Length);
             GameObject carsel = dummycar[check];
             // A car launches only after launchrates seconds; with the default of 1 and 0.1 s
             // waits, that allows at most one launch per ten tries.
             if (!(Time.time <= nextlaunch))
             {
                 int zint = zs2[i];
-                // Indices 0 to 2 only, so 9.6 is never picked.
-                float xint = xs[UnityEngine.Random.Range(0, 3)];
+                // Any of the four lane offsets, 9.6 included.
+                float xint = xs[UnityEngine.Random.Range(0, xs.Length)];
                 // The lane offset is added to z and the distance is subtracted from x, so traffic
                 // spawns ahead along -x.
                 posi.z += xint;

@@ -16,6 +16,7 @@ public class simplecarmotion : MonoBehaviour
     public GUIStyle style;
     public int y = 150;
     public bikecontrol targetscript2;
+    private bool fading;
     
     public virtual void Start()
     {
@@ -57,7 +58,13 @@ public class simplecarmotion : MonoBehaviour
             // Uses raw screen pixels without GUI scaling; at first it is 100 px from the right
             // edge and y = height - 500.
             GUI.Label(new Rect(Screen.width - 100, Screen.height - y - 350, 50, 20), "+10", style);
-            StartCoroutine_Auto(fadeaftertime(0.1f));
+            // OnGUI runs several times a frame while bikecrossed is 1, so only the first pass
+            // starts the fade.
+            if (!fading)
+            {
+                fading = true;
+                StartCoroutine_Auto(fadeaftertime(0.1f));
+            }
         }
     }
     
@@ -69,6 +76,7 @@ public class simplecarmotion : MonoBehaviour
     
     public virtual IEnumerator FadeOutLabel()
     {
+        int start = y;
         while (style.normal.textColor.a > 0)
         {
             float m;
@@ -90,5 +98,11 @@ public class simplecarmotion : MonoBehaviour
             gameObject.transform.position = posi;
         }
         bikecrossed = 0;
+        // The next crossing's label starts opaque at the first height.
+        Color c = style.normal.textColor;
+        c.a = 1;
+        style.normal.textColor = c;
+        y = start;
+        fading = false;
     }
 }

@@ -115,10 +115,16 @@ public class unique : MonoBehaviour
             return;
         }
         int b = RuntimeServices.UnboxInt32(scorerecord[2]);
-        // A score equal to or above the best replaces Score2; with 10, 20, 30 saved, a score of 30
-        // is written to Score2.
+        // A score equal to or above the best goes to Score2; with 10, 20, 30 saved, a score of 40
+        // moves 20 and 30 down to Score0 and Score1. A tie moves nothing, so the table keeps its
+        // place when it is checked again.
         if (score >= b)
         {
+            if (score > b)
+            {
+                PlayerPrefs.SetInt("Score0", RuntimeServices.UnboxInt32(scorerecord[1]));
+                PlayerPrefs.SetInt("Score1", b);
+            }
             PlayerPrefs.SetInt("Score2", score);
             enternam = true;
             playerindex = 2;
@@ -126,10 +132,14 @@ public class unique : MonoBehaviour
         else
         {
             int g = RuntimeServices.UnboxInt32(scorerecord[1]);
-            // With 10, 20, 30 saved, a score of 25 goes to Score1 and 15 goes to Score0; the score
-            // replaces the old value rather than pushing it down.
+            // With 10, 20, 30 saved, a score of 25 goes to Score1 and pushes 20 down to Score0,
+            // and 15 goes to Score0.
             if (score > g && score < b || score == g)
             {
+                if (score > g)
+                {
+                    PlayerPrefs.SetInt("Score0", g);
+                }
                 PlayerPrefs.SetInt("Score1", score);
                 enternam = true;
                 playerindex = 1;

@@ -17,8 +17,8 @@ public class GameOverTests : SceneTest
     }
 
     [Theory]
-    [InlineData(40, 10, 20, 40)]
-    [InlineData(25, 10, 25, 30)]
+    [InlineData(40, 20, 30, 40)]
+    [InlineData(25, 20, 25, 30)]
     [InlineData(15, 15, 20, 30)]
     [InlineData(5, 10, 20, 30)]
     public void TheSavedTopThreeTakeTheScore(int score, int score0, int score1, int score2)
@@ -28,7 +28,7 @@ public class GameOverTests : SceneTest
         PlayerPrefs.SetInt("Score2", 30);
         PlayerPrefs.SetInt("Score", score);
         Host.Load(3);
-        Frames(1);
+        Frames(3);
         Assert.Equal(new[] { score0, score1, score2 }, new[] { PlayerPrefs.GetInt("Score0"), PlayerPrefs.GetInt("Score1"), PlayerPrefs.GetInt("Score2") });
     }
 

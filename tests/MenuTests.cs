@@ -60,14 +60,18 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void LoadingOverlayOpensTheRaceAndItsKeeperOutlivesTheMenu()
+    public void LoadingOverlayShowsWhileTheRaceLoadsAndItsKeeperOutlivesTheMenu()
     {
         Host.Load(0);
         Frames(1);
+        var overlay = Script<GUITexture>("loadingscreen");
         GameObject.Find("loadingscreen").SendMessage("Load");
         Frames(1);
         Assert.Equal(1, Scene());
+        Assert.True(overlay.enabled);
         Assert.True(GameObject.Find("keeper"));
         Assert.True(GameObject.Find("loadingscreen"));
+        Frames(1);
+        Assert.False(overlay.enabled);
     }
 }

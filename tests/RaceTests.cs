@@ -125,14 +125,66 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void ARespawningCarComesBackAheadOfTheRiderAndTheSpawnerLaunchesACar()
+    public void ARespawningCarComesBackAheadOfTheRider()
     {
         Put("respawncar0", new Vector3(100, 0, 30));
         Frames(2);
         var gap = At("bikemen").x - At("respawncar0").x;
         Assert.Contains(new[] { 230, 330, 430, 530, 630, 730 }, x => System.MathF.Abs(gap - x) < 1.2f);
         OnALane(At("respawncar0").z);
-        Assert.True(GameObject.Find("Vehic1(Clone)"));
+    }
+
+    // Each race start launches one car, 100 ahead of the spawner.
+    [Fact]
+    public void TheSpawnerLaunchesEachOfItsCarsOnEachOfItsLanes()
+    {
+        var types = new System.Collections.Generic.HashSet<string>();
+        var lanes = new System.Collections.Generic.HashSet<float>();
+        for (int race = 0; race < 80; race++)
+        {
+            var car = Enumerable.Range(1, 5).Select(n => GameObject.Find("Vehic" + n + "(Clone)")).Single(c => c);
+            types.Add(car.name);
+            lanes.Add(System.MathF.Round(car.transform.position.z - 30, 1));
+            Assert.Equal(1200, car.transform.position.x, 2);
+            Host.Load(1);
+            Frames(1);
+        }
+        Assert.Equal(5, types.Count);
+        Assert.Equal(Script<masterjeeptest>("spawner").xs, lanes.OrderBy(z => z));
+    }
+
+    [Fact]
+    public void TrafficFollowsTheSecondBikeWhenItIsSelected()
+    {
+        Host.Load(1);
+        var traffic = Script<carmotion>("traffic");
+        traffic.bikeselected = 2;
+        var bike22 = new GameObject("Bike22").AddComponent<bikecontrol>();
+        Frames(1);
+        Assert.Same(bike22, traffic.bikescript);
+        Assert.Equal(1, traffic.trafficplacement);
+    }
+
+    // The rider comes within 10 units of the car, above it so that nothing is struck, then leaves the road.
+    [Theory]
+    [InlineData("car0")]
+    [InlineData("car34")]
+    [InlineData("respawncar0")]
+    public void APassedCarShowsEachOfItsScoreLabelsOnScreenFadingOnceEachTime(string car)
+    {
+        var scripts = GameObject.Find(car).GetComponents(typeof(MonoBehaviour));
+        for (int pass = 0; pass < 2; pass++)
+        {
+            Put("bikemen", At(car) + new Vector3(0, 5, 0));
+            Frames(1);
+            Put("bikemen", new Vector3(At("bikemen").x, 0, 100));
+            Frames(30);
+            var labels = Host.drawn.Where(d => d.what.StartsWith("\"+10\"")).ToArray();
+            Assert.True(labels.Length >= scripts.Length);
+            Assert.All(labels, d => Assert.InRange(d.rect.y, 0, 960 - d.rect.height));
+            Assert.All(scripts, s => Assert.InRange(((GUIStyle)s.GetType().GetField("style").GetValue(s)).normal.textColor.a, 0.7f, 0.8f));
+            Frames(400);
+        }
     }
 
     [Fact]
