@@ -11,9 +11,8 @@ public class SM_animRandomizer : MonoBehaviour
     public virtual void Start()
     {
         // The integer Range excludes Length, so the index is 0 to Length-1; an empty list throws
-        // on the next line.
-        float a = Mathf.Round(UnityEngine.Random.Range(0, animList.Length));
-        actualAnim = animList[(int)a];
+        // here.
+        actualAnim = animList[UnityEngine.Random.Range(0, animList.Length)];
         animation.Play(actualAnim.name);
         animation[actualAnim.name].speed = UnityEngine.Random.Range(minSpeed, maxSpeed);
     }

@@ -51,7 +51,7 @@ public class bikeselection : MonoBehaviour {
 	public void Start () {
 		
 		gamesound=PlayerPrefs.GetInt("sound");
-		if(gamesound==(int)1)
+		if(gamesound==1)
 		{
 		audio.Play();
 		}
@@ -80,12 +80,12 @@ public class bikeselection : MonoBehaviour {
 		
 		// A stored zero is treated as no saved total yet, so the coins are taken as the starting
 		// total.
-		if(PlayerPrefs.GetInt("PreviousGamesCoins")==(int)0)
+		if(PlayerPrefs.GetInt("PreviousGamesCoins")==0)
 		{
 			totalCoins=PlayerPrefs.GetInt("Coins");
 			// Zeroing the coin count after reading it stops the same race's coins being added
 			// twice on a later visit.
-			PlayerPrefs.SetInt("Coins",(int)0);
+			PlayerPrefs.SetInt("Coins",0);
 			PlayerPrefs.SetInt("PreviousGamesCoins",totalCoins);
 			
 		}
@@ -93,7 +93,7 @@ public class bikeselection : MonoBehaviour {
 		{
 			
 			Currentgamecoins= PlayerPrefs.GetInt("Coins");
-			PlayerPrefs.SetInt("Coins",(int)0);
+			PlayerPrefs.SetInt("Coins",0);
 			PreviousGamesCoins=PlayerPrefs.GetInt("PreviousGamesCoins");
 			// Example: 40 coins from the last race plus 250 saved gives 290, which becomes the new
 			// saved total.
@@ -115,28 +115,28 @@ public class bikeselection : MonoBehaviour {
 		 
 		// While the unlock-all screen is up, the rest of the garage is neither drawn nor
 		// clickable.
-		if(Unlockalltexture==(bool)true)
+		if(Unlockalltexture)
 		{
 			 GUI.DrawTexture(new Rect(0,0,originalWidth,originalHeight),Unlockallbox);
 		
 		if(GUI.Button(new Rect(30,358,100,48),"",nothanksstyle2))
 		{
-			if(gamesound==(int)1)
+			if(gamesound==1)
 			{
 			buttonclick.Play();
 			}
 			
-			Unlockalltexture=(bool)false;
+			Unlockalltexture=false;
 		}
 		
 		if(GUI.Button(new Rect(192,356,100,48),"",Unlockall))
 		{
-			if(gamesound==(int)1)
+			if(gamesound==1)
 			{
 			buttonclick.Play();
 			}
 			
-			Unlockalltexture=(bool)false;
+			Unlockalltexture=false;
 		}
 		}
 		else
@@ -160,35 +160,35 @@ public class bikeselection : MonoBehaviour {
 		if(counter==1)
 			GUI.Label(new Rect(44,117,136,88),"Unlocked",style2);
 
-		if(alertbox==(bool)true)
+		if(alertbox)
 		{
 			GUI.DrawTexture(new Rect(originalWidth-287,originalHeight-331,255,191),Alertbox);
 			
 			if(GUI.Button(new Rect(176,280,100,48),"",nothanksstyle))
 			{
-				if(gamesound==(int)1)
+				if(gamesound==1)
 				{
 				buttonclick.Play();
 				}
 				
-			alertbox=(bool)false;
+			alertbox=false;
 			// Dismissing the alert leads on to the unlock-all screen.
-			Unlockalltexture=(bool)true;
+			Unlockalltexture=true;
 			}
 			
 			if(GUI.Button(new Rect(44,280,100,48),"",buystyle))
 			{
-				if(gamesound==(int)1)
+				if(gamesound==1)
 				{
 				buttonclick.Play();
 				}
-			alertbox=(bool)false;
+			alertbox=false;
 			}
 		}
 		
 		if(GUI.Button(new Rect(0,368,129,72),"",style9))
 		{
-			if(gamesound==(int)1)
+			if(gamesound==1)
 			{
 			buttonclick.Play();
 			}
@@ -197,7 +197,7 @@ public class bikeselection : MonoBehaviour {
 		
 		if(GUI.Button(new Rect(0,336,45,45),"",style3))
 		{
-			if(gamesound==(int)1)
+			if(gamesound==1)
 			{
 			buttonclick.Play();
 			}
@@ -233,7 +233,7 @@ public class bikeselection : MonoBehaviour {
 		// This button steps through the same cycle in the same direction as the left one.
 		if(GUI.Button(new Rect(276,336,45,45),"",style4))
 		{
-			if(gamesound==(int)1)
+			if(gamesound==1)
 			{
 			buttonclick.Play();
 			}
@@ -265,7 +265,7 @@ public class bikeselection : MonoBehaviour {
 		
 		if(GUI.Button(new Rect(0,435,104,38),"",style5))
 		{
-			if(gamesound==(int)1)
+			if(gamesound==1)
 			{
 			buttonclick.Play();
 			}
@@ -274,13 +274,13 @@ public class bikeselection : MonoBehaviour {
 			Application.LoadLevel(1);
 			else
 			{
-			alertbox=(bool)true;
+			alertbox=true;
 			}
 		}
 		
 		if(GUI.Button(new Rect(220,435,104,38),"",style6))
 		{
-			if(gamesound==(int)1)
+			if(gamesound==1)
 			{
 			buttonclick.Play();
 			}

@@ -71,8 +71,7 @@ public class goldcoins : MonoBehaviour {
 			
 			targetscript.playerscore += 10;
 			
-			GameObject animate;
-			animate = (GameObject)Instantiate(catheffect, transform.position, transform.rotation);
+			Instantiate(catheffect, transform.position, transform.rotation);
 			// Sound plays only when the saved "sound" setting is exactly 1.
 			if(PlayerPrefs.GetInt("sound") == 1){
 				

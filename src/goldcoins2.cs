@@ -71,8 +71,7 @@ public class goldcoins2 : MonoBehaviour {
 			
 			targetscript.playerscore += 20;
 			
-			GameObject animate;
-			animate = (GameObject)Instantiate(catheffect, transform.position, transform.rotation);
+			Instantiate(catheffect, transform.position, transform.rotation);
 			// Sound plays only when the saved "sound" setting is exactly 1.
 			if(PlayerPrefs.GetInt("sound") == 1){
 				

@@ -28,7 +28,7 @@ public class loadinglevle : MonoBehaviour
     public virtual void Awake()
     {
         // instance is shared by every overlay, so a second one finds the first and removes itself.
-        if ((bool)instance)
+        if (instance)
         {
             Destroy(gameObject);
         }
@@ -47,7 +47,7 @@ public class loadinglevle : MonoBehaviour
     
     public virtual void Load()
     {
-        if ((bool)NoInstance())
+        if (NoInstance())
         {
             instance.guiTexture.enabled = true;
             Application.LoadLevel(1);
@@ -57,7 +57,7 @@ public class loadinglevle : MonoBehaviour
     public virtual loadinglevle NoInstance()
     {
         // If the log fires, the null return makes Load do nothing.
-        if (!((bool)instance))
+        if (!instance)
         {
             Debug.LogError("Loading Screen is not existing in scene.");
         }

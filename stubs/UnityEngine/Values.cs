@@ -104,8 +104,6 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public static float Round(float f) { return System.MathF.Round(f); }
-
         public static float MoveTowards(float current, float target, float maxDelta)
         {
             if (System.MathF.Abs(target - current) <= maxDelta) return target;
