@@ -12,10 +12,9 @@ public class WaterShaderAnimator : MonoBehaviour
     {
         // Each second the wave x drifts up and y drifts down by up to 0.1 times w; w = 0 stops the
         // drift.
-        Vector4 a = renderer.material.GetVector("_WaveAndDistance");
-        float b = a.w;
-        a.x += Time.deltaTime * 0.1f * b * UnityEngine.Random.value;
-        a.y -= Time.deltaTime * 0.1f * b * UnityEngine.Random.value;
-        renderer.material.SetVector("_WaveAndDistance", new Vector4(a.x, a.y, a.z, a.w));
+        Vector4 wave = renderer.material.GetVector("_WaveAndDistance");
+        wave.x += Time.deltaTime * 0.1f * wave.w * UnityEngine.Random.value;
+        wave.y -= Time.deltaTime * 0.1f * wave.w * UnityEngine.Random.value;
+        renderer.material.SetVector("_WaveAndDistance", wave);
     }
 }

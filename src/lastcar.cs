@@ -49,14 +49,11 @@ public class lastcar : MonoBehaviour
             targetscript2 = (bikecontrol)GameObject.Find("Bike22").GetComponent(typeof(bikecontrol));
         }
         posi = gameObject.transform.position;
-        int a;
-        Color b = style.normal.textColor;
-        float m;
+        Color startcolor = style.normal.textColor;
         // Resets the popup to full opacity, because FadeOutLabel leaves the style's alpha at or
         // below zero.
-        b.a = (m = (float)(a = 1));
-        Color p;
-        style.normal.textColor = (p = b);
+        startcolor.a = 1;
+        style.normal.textColor = startcolor;
         // Each car takes targetscpt's current booleanindex and advances it, so cars that start one
         // after another get consecutive indices.
         spawnIndex = targetscpt.booleanindex;
@@ -74,9 +71,9 @@ public class lastcar : MonoBehaviour
     
     public virtual void FixedUpdate()
     {
-        float a = Vector3.Distance(transform.position, player.transform.position);
+        float dist = Vector3.Distance(transform.position, player.transform.position);
         // FixedUpdate sets hit again on every physics step while the bike is within 10 units.
-        if (!(a >= 10))
+        if (dist < 10)
         {
             hit = 1;
         }
@@ -89,13 +86,13 @@ public class lastcar : MonoBehaviour
         scale.x = Screen.width / originalWidth;
         scale.y = Screen.height / originalHeight;
         scale.z = 1;
-        Matrix4x4 a = GUI.matrix;
+        Matrix4x4 svMat = GUI.matrix;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
         if (hit == 1)
         {
             // With the starting offset of 150, the label sits at x 190 and y 330; raising
             // popupOffsetY moves it up.
-            GUI.Label(new Rect(originalWidth - 130, (originalHeight - popupOffsetY), 50, 20), "+10", style);
+            GUI.Label(new Rect(originalWidth - 130, originalHeight - popupOffsetY, 50, 20), "+10", style);
             // OnGUI runs several times a frame while hit is 1, so only the first pass starts the
             // fade.
             if (!fading)
@@ -104,7 +101,7 @@ public class lastcar : MonoBehaviour
                 StartCoroutine_Auto(fadeaftertime(0.1f));
             }
         }
-        GUI.matrix = a;
+        GUI.matrix = svMat;
     }
     
     public virtual IEnumerator fadeaftertime(float time)
@@ -115,9 +112,9 @@ public class lastcar : MonoBehaviour
         yield return StartCoroutine_Auto(FadeOutLabel());
         hit = 0;
         // The next hit's label starts opaque at the first height.
-        Color b = style.normal.textColor;
-        b.a = 1;
-        style.normal.textColor = b;
+        Color resetcolor = style.normal.textColor;
+        resetcolor.a = 1;
+        style.normal.textColor = resetcolor;
         popupOffsetY = offset;
         fading = false;
     }
@@ -128,14 +125,9 @@ public class lastcar : MonoBehaviour
         // rises 1 unit per frame.
         while (style.normal.textColor.a > 0)
         {
-            float p;
-            UnityEngine.Color r;
-            float t;
-            UnityEngine.Color w;
-            float a = (p = style.normal.textColor.a - 0.01f);
-            UnityEngine.Color b = (r = style.normal.textColor);
-            b.a = (t = a);
-            style.normal.textColor = (w = b);
+            Color fadecolor = style.normal.textColor;
+            fadecolor.a = fadecolor.a - 0.01f;
+            style.normal.textColor = fadecolor;
             popupOffsetY += 1;
             yield return null;
         }

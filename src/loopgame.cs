@@ -27,17 +27,14 @@ public class loopgame : MonoBehaviour
     
     public virtual void Update()
     {
-        float a = Vector3.Distance(transform.position, player.transform.position);
+        float dist = Vector3.Distance(transform.position, player.transform.position);
         // This triggers when the player is within 10 units of the marker.
-        if (!(a >= 10))
+        if (dist < 10)
         {
-            float b = startp.transform.position.x + 50;
-            Vector3 g = player.transform.position;
-            float p;
+            Vector3 position = player.transform.position;
             // Only x changes: the player goes to startp's x plus 50 and keeps its y and z.
-            g.x = (p = b);
-            UnityEngine.Vector3 r;
-            player.transform.position = (r = g);
+            position.x = startp.transform.position.x + 50;
+            player.transform.position = position;
             // varfortrafic counts how many times the track has looped.
             bikescript.varfortrafic = bikescript.varfortrafic + 1;
         }

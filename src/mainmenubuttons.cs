@@ -61,7 +61,6 @@ public class mainmenubuttons : MonoBehaviour
     
     public virtual void OnGUI()
     {
-        bool b = true;
         // Escape, the Android back key, quits before anything is drawn.
         if (Input.GetKey(KeyCode.Escape))
         {
@@ -72,7 +71,7 @@ public class mainmenubuttons : MonoBehaviour
         scale.x = Screen.width / originalWidth;
         scale.y = Screen.height / originalHeight;
         scale.z = 1;
-        Matrix4x4 a = GUI.matrix;
+        Matrix4x4 svMat = GUI.matrix;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
         // The loading texture covers the menu until Unity reports that no level is loading.
         if (isloading)
@@ -88,7 +87,7 @@ public class mainmenubuttons : MonoBehaviour
             GUI.DrawTexture(new Rect(0, 0, originalWidth, originalHeight), background);
             if (GUI.Button(new Rect(8, 337, 117, 117), string.Empty, style2))
             {
-                if (sound == b)
+                if (sound)
                 {
                     audio1.Play();
                 }
@@ -97,7 +96,7 @@ public class mainmenubuttons : MonoBehaviour
             }
             if (GUI.Button(new Rect(198, 322, 117, 39), string.Empty, style1))
             {
-                if (sound == b)
+                if (sound)
                 {
                     audio1.Play();
                 }
@@ -109,14 +108,14 @@ public class mainmenubuttons : MonoBehaviour
             }
             if (GUI.Button(new Rect(198, 435, 117, 38), string.Empty, style4))
             {
-                if (sound == b)
+                if (sound)
                 {
                     audio1.Play();
                 }
                 Application.LoadLevel(2);
             }
         }
-        GUI.matrix = a;
+        GUI.matrix = svMat;
     }
     
     public virtual void showAds()

@@ -31,21 +31,18 @@ public class simplecarmotion : MonoBehaviour
             targetscript2 = (bikecontrol)GameObject.Find("Bike22").GetComponent(typeof(bikecontrol));
         }
         posi = gameObject.transform.position;
-        int a;
-        Color b = style.normal.textColor;
-        float g;
+        Color startcolor = style.normal.textColor;
         // Restores full opacity for this style before any fade.
-        b.a = (g = (float)(a = 1));
-        Color m;
-        style.normal.textColor = (m = b);
+        startcolor.a = 1;
+        style.normal.textColor = startcolor;
     }
     
     public virtual void Update()
     {
         transform.Translate(0, 0, 20 * Time.deltaTime);
-        float a = Vector3.Distance(transform.position, player.transform.position);
+        float dist = Vector3.Distance(transform.position, player.transform.position);
         // Within 10 units counts as crossed; the flag stays set until FadeOutLabel clears it.
-        if (!(a >= 10))
+        if (dist < 10)
         {
             bikecrossed = 1;
         }
@@ -79,14 +76,9 @@ public class simplecarmotion : MonoBehaviour
         int start = y;
         while (style.normal.textColor.a > 0)
         {
-            float m;
-            UnityEngine.Color p;
-            float r;
-            UnityEngine.Color t;
-            float a = (m = style.normal.textColor.a - 0.01f);
-            UnityEngine.Color b = (p = style.normal.textColor);
-            b.a = (r = a);
-            style.normal.textColor = (t = b);
+            Color fadecolor = style.normal.textColor;
+            fadecolor.a = fadecolor.a - 0.01f;
+            style.normal.textColor = fadecolor;
             y += 1;
             yield return null;
         }
@@ -99,9 +91,9 @@ public class simplecarmotion : MonoBehaviour
         }
         bikecrossed = 0;
         // The next crossing's label starts opaque at the first height.
-        Color c = style.normal.textColor;
-        c.a = 1;
-        style.normal.textColor = c;
+        Color resetcolor = style.normal.textColor;
+        resetcolor.a = 1;
+        style.normal.textColor = resetcolor;
         y = start;
         fading = false;
     }
