@@ -34,20 +34,15 @@ public class GoldRowSpawner : UnityEngine.MonoBehaviour
             for (int i = 0; i < 5; i++)
             {
                 
-                object tempdistx = randomdistances[i];
                 UnityEngine.Vector3 tempvar = gold[i].transform.position;
                 
-                float tempfloat1;
-                UnityEngine.Vector3 tempvar1;
-                float tempfloat;
-                tempvar.x = tempfloat = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(tempdistx);
+                tempvar.x = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(randomdistances[i]);
                 gold[i].transform.position = tempvar;
                 int val = UnityEngine.Random.Range(0, 4);
                 ZPosition = Arrayzaxis[val];
-                tempfloat1 = ZPosition;
                 
-                tempvar1 = gold[i].transform.position;
-                tempvar1.z = tempfloat1;
+                UnityEngine.Vector3 tempvar1 = gold[i].transform.position;
+                tempvar1.z = ZPosition;
                 gold[i].transform.position = tempvar1;
                 GoldState = 1;
             }

@@ -55,14 +55,6 @@ public class carmotion : UnityEngine.MonoBehaviour
     }
     public virtual void FixedUpdate()
     {
-        int tempcounter;
-        float tempdist;
-        
-        int tempcounter1;
-        float tempdist1;
-        
-        int tempcounter2;
-        float tempdist2;
         // trafficplacement must equal varfortrafic, so each stage places traffic once and stages
         // run strictly in order 0, 1, 2.
         if (bikescript.varfortrafic == 0 && trafficplacement == 0)
@@ -70,9 +62,9 @@ public class carmotion : UnityEngine.MonoBehaviour
             randomgenerator();
             // Needs at least 45 cars and 45 shuffled distances; cars are placed behind startp in x
             // by each distance.
-            for (tempcounter = 0; tempcounter < 45; tempcounter++)
+            for (int tempcounter = 0; tempcounter < 45; tempcounter++)
             {
-                tempdist = (float) Boo.Lang.Runtime.RuntimeServices.UnboxSingle(randomdistances[tempcounter]);
+                float tempdist = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(randomdistances[tempcounter]);
                 
                 float tempx = startp.transform.position.x - tempdist;
                 UnityEngine.Vector3 tempvar = cars[tempcounter].transform.position;
@@ -86,7 +78,7 @@ public class carmotion : UnityEngine.MonoBehaviour
                 cars[tempcounter].transform.position = tempvar1;
                 // Cars already inside 29 to 40.1 in z keep their lane; anything else is moved to
                 // the first lane at 30.
-                if (!(cars[tempcounter].transform.position.z < 29.0f) && (cars[tempcounter].transform.position.z <= 40.1f))
+                if (cars[tempcounter].transform.position.z >= 29.0f && cars[tempcounter].transform.position.z <= 40.1f)
                 {
                     continue;
                 }
@@ -98,7 +90,7 @@ public class carmotion : UnityEngine.MonoBehaviour
             }
             // Sets beeta on the first 34 lane changers only, so LaneChangingScripts needs at least
             // 34 entries.
-            for (tempcounter = 0; tempcounter < 34; tempcounter++)
+            for (int tempcounter = 0; tempcounter < 34; tempcounter++)
                 LaneChangingScripts[tempcounter].beeta = 1;
 
             trafficplacement = trafficplacement + 1;
@@ -106,9 +98,9 @@ public class carmotion : UnityEngine.MonoBehaviour
         if (bikescript.varfortrafic == 1 && trafficplacement == 1)
         {
             randomgenerator2();
-            for (tempcounter1 = 0; tempcounter1 < 45; tempcounter1++)
+            for (int tempcounter1 = 0; tempcounter1 < 45; tempcounter1++)
             {
-                tempdist1 = (float) Boo.Lang.Runtime.RuntimeServices.UnboxSingle(randomdistances[tempcounter1]);
+                float tempdist1 = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(randomdistances[tempcounter1]);
                 
                 float tempx1 = startp.transform.position.x - tempdist1;
                 UnityEngine.Vector3 tempvar4 = cars[tempcounter1].transform.position;
@@ -122,7 +114,7 @@ public class carmotion : UnityEngine.MonoBehaviour
                 cars[tempcounter1].transform.position = tempvar5;
                 // Same lane check as the first stage, but an out-of-range car gets a random lane,
                 // not 30.
-                if (!(cars[tempcounter1].transform.position.z < 29.0f) && (cars[tempcounter1].transform.position.z <= 40.1f))
+                if (cars[tempcounter1].transform.position.z >= 29.0f && cars[tempcounter1].transform.position.z <= 40.1f)
                 {
                     continue;
                 }
@@ -132,7 +124,7 @@ public class carmotion : UnityEngine.MonoBehaviour
                 tempvar6.z = tempz2;
                 cars[tempcounter1].transform.position = tempvar6;
             }
-            for (tempcounter1 = 0; tempcounter1 < 34; tempcounter1++)
+            for (int tempcounter1 = 0; tempcounter1 < 34; tempcounter1++)
                 LaneChangingScripts[tempcounter1].beeta = 1;
 
             trafficplacement = trafficplacement + 1;
@@ -142,9 +134,9 @@ public class carmotion : UnityEngine.MonoBehaviour
         if (bikescript.varfortrafic == 2 && trafficplacement == 2)
         {
             randomgenerator();
-            for (tempcounter2 = 0; tempcounter2 < 45; tempcounter2++)
+            for (int tempcounter2 = 0; tempcounter2 < 45; tempcounter2++)
             {
-                tempdist2 = (float) Boo.Lang.Runtime.RuntimeServices.UnboxSingle(randomdistances[tempcounter2]);
+                float tempdist2 = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(randomdistances[tempcounter2]);
                 
                 float tempx2 = startp.transform.position.x - tempdist2;
                 UnityEngine.Vector3 tempvar7 = cars[tempcounter2].transform.position;
@@ -156,7 +148,7 @@ public class carmotion : UnityEngine.MonoBehaviour
                 UnityEngine.Vector3 tempvar8 = cars[tempcounter2].transform.position;
                 tempvar8.z = tempz4;
                 cars[tempcounter2].transform.position = tempvar8;
-                if (!(cars[tempcounter2].transform.position.z < 29.0f) && (cars[tempcounter2].transform.position.z <= 40.1f))
+                if (cars[tempcounter2].transform.position.z >= 29.0f && cars[tempcounter2].transform.position.z <= 40.1f)
                 {
                     continue;
                 }
@@ -166,7 +158,7 @@ public class carmotion : UnityEngine.MonoBehaviour
                 tempvar9.z = tempz5;
                 cars[tempcounter2].transform.position = tempvar9;
             }
-            for (tempcounter2 = 0; tempcounter2 < 34; tempcounter2++)
+            for (int tempcounter2 = 0; tempcounter2 < 34; tempcounter2++)
                 LaneChangingScripts[tempcounter2].beeta = 1;
 
             trafficplacement = trafficplacement + 1;

@@ -31,7 +31,7 @@ public class lanechagning : MonoBehaviour {
 	public GUIStyle style;
 	public int hit;
 	public int LabelOffset = 150;
-	public new object left;
+	public object left;
 	public bikecontrol targetscript2;
 	public int beeta;
 	public int bikeselected=1;
@@ -51,9 +51,8 @@ public class lanechagning : MonoBehaviour {
 			targetscript2 = (bikecontrol) GameObject.Find("Bike22").GetComponent(typeof(bikecontrol));
 		}
 		posi = gameObject.transform.position;
-		int a = 1;
 		Color temp = style.normal.textColor;  
-		temp.a = a;  
+		temp.a = 1;  
 		style.normal.textColor = temp;
 		// Each car takes the next shared index from carmotion and bumps it, so cars started in
 		// order get waypoints 0, 1, 2 and so on; two cars sharing a carmotion never get the same
@@ -173,7 +172,7 @@ public class lanechagning : MonoBehaviour {
 		// Each band of z picks a set of offsets: (38,41) moves the waypoint by -3.2 to -9.6,
 		// (35,37) by the mixed set, (32,34) by the centre set and (29,31) by +3.2 to +9.6; outside
 		// these bands the waypoint is left where it is.
-		if (!(ZPosition <= 38) && !(ZPosition >= 41)) {
+		if (ZPosition > 38 && ZPosition < 41) {
 
 			float waypointx=transform.position.x;
 			var waypostition = waypoint.transform.position;
@@ -190,7 +189,7 @@ public class lanechagning : MonoBehaviour {
 			posit.z = waypointz;
 			waypoint.transform.position= posit;
 		}
-		if (!(ZPosition <= 35) && !(ZPosition >= 37)) {
+		if (ZPosition > 35 && ZPosition < 37) {
 
 			float waypointx=transform.position.x;
 			var waypostition = waypoint.transform.position;
@@ -205,7 +204,7 @@ public class lanechagning : MonoBehaviour {
 			posit.z = waypointz;
 			waypoint.transform.position= posit;
 		}
-		if (!(ZPosition <= 32) && !(ZPosition >= 34)) {
+		if (ZPosition > 32 && ZPosition < 34) {
 
 			float waypointx=transform.position.x;
 			var waypostition = waypoint.transform.position;
@@ -220,7 +219,7 @@ public class lanechagning : MonoBehaviour {
 			posit.z = waypointz;
 			waypoint.transform.position= posit;
 		}
-		if (!(ZPosition >= 31) && !(ZPosition <= 29)) {
+		if (ZPosition > 29 && ZPosition < 31) {
 		
 			float waypointx=transform.position.x;
 			var waypostition = waypoint.transform.position;

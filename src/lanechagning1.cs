@@ -34,9 +34,8 @@ public class lanechagning1 : MonoBehaviour {
 	public bool IsEnabled=true;
 	public int cross;
 	void Start () {
-		int a = 1;
 		Color temp = style.normal.textColor;  
-		temp.a = a;  
+		temp.a = 1;  
 		style.normal.textColor = temp;
 		// Only this lookup is done here; targetscript2 is never found in Start, so it must be set
 		// in the Inspector or Update fails when it reads hit.
@@ -158,7 +157,7 @@ public class lanechagning1 : MonoBehaviour {
 		yield return new WaitForSeconds(2);
 		ZPosition=transform.position.z;
 		
-			if (!(ZPosition <= 38) && !(ZPosition >= 41)) {
+			if (ZPosition > 38 && ZPosition < 41) {
 				float waypointx=transform.position.x;
 				var waypostition = waypoint.transform.position;
 				waypostition.x = waypointx;
@@ -174,7 +173,7 @@ public class lanechagning1 : MonoBehaviour {
 				posit.z = waypointz;
 				waypoint.transform.position= posit;
 			}
-			if (!(ZPosition <= 35) && !(ZPosition >= 37)) {
+			if (ZPosition > 35 && ZPosition < 37) {
 				float waypointx=transform.position.x;
 				var waypostition = waypoint.transform.position;
 				waypostition.x = waypointx;
@@ -188,7 +187,7 @@ public class lanechagning1 : MonoBehaviour {
 				posit.z = waypointz;
 				waypoint.transform.position= posit;
 			}
-			if (!(ZPosition <= 32) && !(ZPosition >= 34)) {
+			if (ZPosition > 32 && ZPosition < 34) {
 				float waypointx=transform.position.x;
 				var waypostition = waypoint.transform.position;
 				waypostition.x = waypointx;
@@ -202,7 +201,7 @@ public class lanechagning1 : MonoBehaviour {
 				posit.z = waypointz;
 				waypoint.transform.position= posit;
 			}
-			if (!(ZPosition >= 31) && !(ZPosition <= 29)) {
+			if (ZPosition > 29 && ZPosition < 31) {
 				float waypointx=transform.position.x;
 				var waypostition = waypoint.transform.position;
 				waypostition.x = waypointx;

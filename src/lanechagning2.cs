@@ -31,13 +31,12 @@ public class lanechagning2 : MonoBehaviour {
 	public GUIStyle style;
 	public int hit;
 	public int LabelOffset = 150;
-	public new object left;
+	public object left;
 	public bikecontrol targetscript2;
 	private bool fading;
 	void Start () {
-		int a = 1;
 		Color temp = style.normal.textColor;  
-		temp.a = a;  
+		temp.a = 1;  
 		style.normal.textColor = temp;
 		player=GameObject.Find("bikemen");
 		WaypointIndex=targetscpt.booleanindex;
@@ -47,7 +46,7 @@ public class lanechagning2 : MonoBehaviour {
 		waypoint= GameObject.Find("waypointprefeb"+WaypointIndex);
 		// ZPosition is read here before anything in this class sets it, so this pick uses the
 		// Inspector value and not the car's z.
-		if(!(ZPosition <= 38) && !(ZPosition >= 41))
+		if(ZPosition > 38 && ZPosition < 41)
 		{
 			
 			float waypointx=transform.position.x;
@@ -63,7 +62,7 @@ public class lanechagning2 : MonoBehaviour {
 			posit.z = waypointz;
 			waypoint.transform.position= posit;
 		}
-		if(!(ZPosition <= 35) && !(ZPosition >= 37))
+		if(ZPosition > 35 && ZPosition < 37)
 		{
 			
 			float waypointx=transform.position.x;
@@ -79,7 +78,7 @@ public class lanechagning2 : MonoBehaviour {
 			posit.z = waypointz;
 			waypoint.transform.position= posit;
 		}
-		if(!(ZPosition <= 32) && !(ZPosition >= 34))
+		if(ZPosition > 32 && ZPosition < 34)
 		{
 			
 			float waypointx=transform.position.x;
@@ -95,7 +94,7 @@ public class lanechagning2 : MonoBehaviour {
 			posit.z = waypointz;
 			waypoint.transform.position= posit;
 		}
-		if (!(ZPosition >= 31) && !(ZPosition <= 29))
+		if (ZPosition > 29 && ZPosition < 31)
 		{
 			
 			float waypointx=transform.position.x;
@@ -117,14 +116,13 @@ public class lanechagning2 : MonoBehaviour {
 	void Update () {
 
 
-		bool checkfalse=true;
 		transform.Translate(0 ,0,20*Time.deltaTime);
 
 		left = transform.TransformDirection(Vector3.left);
 
 
 		// A true slot means this car is free to respawn.
-		if(targetscpt.caravailibility[WaypointIndex]==checkfalse)
+		if(targetscpt.caravailibility[WaypointIndex])
 		{
 			float Z=Arrayzax[Random.Range(0,4)];
 			int X=SpawnXOffsets[Random.Range(0,6)];
@@ -132,7 +130,7 @@ public class lanechagning2 : MonoBehaviour {
 			// If the rider is too near x 190 for the spawn to stay at or above 190, x is only
 			// parked in dummyposition at 1800 and the car is not moved; the slot stays true so a
 			// later frame tries again.
-			if (!(dummyposition.x >= 190)) {
+			if (dummyposition.x < 190) {
 				dummyposition.x = 1800;
 			} else {
 				dummyposition.z = Z;
@@ -168,7 +166,7 @@ public class lanechagning2 : MonoBehaviour {
 			hit = 1;
 		}
 		// Once the car drives below x 190 its slot is freed, so it respawns on the next Update.
-		if (!(gameObject.transform.position.x >= 190)) {
+		if (gameObject.transform.position.x < 190) {
 			targetscpt.caravailibility[WaypointIndex]=true;
 		}
 
