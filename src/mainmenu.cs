@@ -5,13 +5,8 @@ using UnityEngine;
 public class mainmenu : MonoBehaviour
 {
     public GUIStyle style;
-    public int hight;
-    
-    public mainmenu()
-    {
-        // The title starts 25 pixels above the top edge.
-        this.hight = -25;
-    }
+    // The title starts 25 pixels above the top edge.
+    public int hight = -25;
     
     /// <summary>
     /// Moves the title down 40 pixels, from y -25 to y 15, one pixel per wait.

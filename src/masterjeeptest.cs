@@ -38,9 +38,9 @@ public class masterjeeptest : MonoBehaviour
     
     public virtual void Start()
     {
-        // Fix launches its first car at once, before any Update has set posi.
+        // LaunchCars launches its first car at once, before any Update has set posi.
         posi = transform.position;
-        StartCoroutine_Auto(Fix());
+        StartCoroutine_Auto(LaunchCars());
     }
     
     public virtual void Update()
@@ -53,47 +53,47 @@ public class masterjeeptest : MonoBehaviour
         posi.z = transform.position.z;
     }
     
-    public virtual IEnumerator Fix()
+    public virtual IEnumerator LaunchCars()
     {
         int i = 0;
         // Nine tries 0.1 s apart, so only zs2[0] to zs2[8] are ever read.
         while (i < 9)
         {
             // The integer Random.Range excludes its max, so any index of dummycar can be chosen.
-            int check = UnityEngine.Random.Range(0, dummycar.Length);
-            GameObject carsel = dummycar[check];
+            int pick = UnityEngine.Random.Range(0, dummycar.Length);
+            GameObject carsel = dummycar[pick];
             // A car launches only after launchrates seconds; with the default of 1 and 0.1 s
             // waits, that allows at most one launch per ten tries.
-            if (!(Time.time <= nextlaunch))
+            if (Time.time > nextlaunch)
             {
-                int zint = zs2[i];
+                int distance = zs2[i];
                 // Any of the four lane offsets, 9.6 included.
-                float xint = xs[UnityEngine.Random.Range(0, xs.Length)];
+                float laneoffset = xs[UnityEngine.Random.Range(0, xs.Length)];
                 // The lane offset is added to z and the distance is subtracted from x, so traffic
                 // spawns ahead along -x.
-                posi.z += xint;
-                posi.x -= zint;
+                posi.z += laneoffset;
+                posi.x -= distance;
                 // Vehic1 and Vehic2 keep their prefab rotation; the others take the spawner's
                 // rotation.
                 if (carsel == Vehic1) 
                     { 
-                        GameObject cloncar = (GameObject)Instantiate(carsel, posi, Vehic1.transform.rotation); 
+                        Instantiate(carsel, posi, Vehic1.transform.rotation); 
                     }
                 if (carsel == Vehic2) 
                     { 
-                        GameObject cloncar2 = (GameObject)Instantiate(carsel, posi, Vehic2.transform.rotation); 
+                        Instantiate(carsel, posi, Vehic2.transform.rotation); 
                     }
                 if (carsel == Vehic3) 
                     { 
-                        GameObject cloncar3 = (GameObject)Instantiate(carsel, posi, transform.rotation); 
+                        Instantiate(carsel, posi, transform.rotation); 
                     }
                 if (carsel == Vehic4) 
                     { 
-                        GameObject cloncar4 = (GameObject)Instantiate(carsel, posi, transform.rotation); 
+                        Instantiate(carsel, posi, transform.rotation); 
                     }
                 if (carsel == Vehic5) 
                     { 
-                        GameObject cloncar6 = (GameObject)Instantiate(carsel, posi, transform.rotation); 
+                        Instantiate(carsel, posi, transform.rotation); 
                     }
                 nextlaunch = Time.time + launchrates;
             }

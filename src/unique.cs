@@ -58,7 +58,7 @@ public class unique : MonoBehaviour
         scale.x = Screen.width / originalWidth;
         scale.y = Screen.height / originalHeight;
         scale.z = 1;
-        Matrix4x4 a = GUI.matrix;
+        Matrix4x4 svMat = GUI.matrix;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
         if (Input.GetKey(KeyCode.Escape))
         {
@@ -67,7 +67,7 @@ public class unique : MonoBehaviour
         }
         GUI.DrawTexture(new Rect(0, 0, originalWidth, originalHeight), Background);
         // The score table is re-checked on every OnGUI call, not once per game over.
-        playerreocrdupdate();
+        playerrecordupdate();
         // The upper label shows the best saved score, and the lower one shows this run's score.
         GUI.Label(new Rect(originalWidth - 208, originalHeight - 183, 250, 150), PlayerPrefs.GetInt("Score2").ToString(), 
             gameoverstyle2);
@@ -97,10 +97,10 @@ public class unique : MonoBehaviour
             }
             Application.LoadLevel(1);
         }
-        GUI.matrix = a;
+        GUI.matrix = svMat;
     }
     
-    public virtual void playerreocrdupdate()
+    public virtual void playerrecordupdate()
     {
         scorerecord[2] = PlayerPrefs.GetInt("Score2");
         scorerecord[1] = PlayerPrefs.GetInt("Score1");
@@ -108,22 +108,22 @@ public class unique : MonoBehaviour
         // Sorted ascending, so index 0 holds the lowest saved score and index 2 the highest;
         // missing keys read as 0.
         scorerecord.Sort();
-        int a = RuntimeServices.UnboxInt32(scorerecord[0]);
+        int lowest = RuntimeServices.UnboxInt32(scorerecord[0]);
         // A score below the lowest saved one changes nothing.
-        if (score < a)
+        if (score < lowest)
         {
             return;
         }
-        int b = RuntimeServices.UnboxInt32(scorerecord[2]);
+        int best = RuntimeServices.UnboxInt32(scorerecord[2]);
         // A score equal to or above the best goes to Score2; with 10, 20, 30 saved, a score of 40
         // moves 20 and 30 down to Score0 and Score1. A tie moves nothing, so the table keeps its
         // place when it is checked again.
-        if (score >= b)
+        if (score >= best)
         {
-            if (score > b)
+            if (score > best)
             {
                 PlayerPrefs.SetInt("Score0", RuntimeServices.UnboxInt32(scorerecord[1]));
-                PlayerPrefs.SetInt("Score1", b);
+                PlayerPrefs.SetInt("Score1", best);
             }
             PlayerPrefs.SetInt("Score2", score);
             enternam = true;
@@ -131,20 +131,20 @@ public class unique : MonoBehaviour
         }
         else
         {
-            int g = RuntimeServices.UnboxInt32(scorerecord[1]);
+            int second = RuntimeServices.UnboxInt32(scorerecord[1]);
             // With 10, 20, 30 saved, a score of 25 goes to Score1 and pushes 20 down to Score0,
             // and 15 goes to Score0.
-            if (score > g && score < b || score == g)
+            if (score > second && score < best || score == second)
             {
-                if (score > g)
+                if (score > second)
                 {
-                    PlayerPrefs.SetInt("Score0", g);
+                    PlayerPrefs.SetInt("Score0", second);
                 }
                 PlayerPrefs.SetInt("Score1", score);
                 enternam = true;
                 playerindex = 1;
             }
-            if (score > a && score < g || score == a)
+            if (score > lowest && score < second || score == lowest)
             {
                 PlayerPrefs.SetInt("Score0", score);
                 enternam = true;
